@@ -130,6 +130,9 @@ namespace Solterix.TrayBuddy.App
                 // the user answers No.
                 this.ascanner.StopMonitoring();
                 nmanager.StopSchedulars();
+                // The tray icon is taken away first; left to the finalizer, Mono's NotifyIcon can
+                // keep the process from ending.
+                this.niNotify.Visible = false;
                 this.Close();
             }
         }

@@ -171,6 +171,7 @@ namespace Solterix.TrayBuddy.App
             this.Controls.Add(this.txtNote);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
             this.Name = "Note";
+            this.Padding = new System.Windows.Forms.Padding(6);
             this.ShowInTaskbar = false;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Note_FormClosing);
             this.LocationChanged += new System.EventHandler(this.Note_LocationChanged);

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Solterix.TrayBuddy.App
@@ -15,6 +16,8 @@ namespace Solterix.TrayBuddy.App
 
         Schedular schedular;
 
+        SynchronizationContext uiContext;
+
         #region Constructors
 
         internal Note()
@@ -26,9 +29,8 @@ namespace Solterix.TrayBuddy.App
             schedular.RemindDateTimeReached += new EventHandler(schedular_RemindDateTimeReached);
             schedular.RemindDateTimeCleared += new EventHandler(schedular_RemindDateTimeCleared);
 
-            // The handle is made at once, so that the Schedular's events can be handed to this
-            // thread even for a note that was never shown.
-            this.CreateHandle();
+            // Made on the UI thread: what the Schedular raises on its own thread is handed back to it.
+            uiContext = SynchronizationContext.Current;
         }
 
         #endregion
@@ -358,35 +360,29 @@ namespace Solterix.TrayBuddy.App
         }
 
         /// <summary>
-        /// Comes on the Schedular's thread and is handed to the window's thread.
+        /// Comes on the Schedular's thread and is handed to the UI thread.
         /// </summary>
         private void schedular_RemindDateTimeReached(object sender, EventArgs e)
         {
-            if (this.InvokeRequired)
+            uiContext.Post(delegate
             {
-                this.BeginInvoke(new EventHandler(schedular_RemindDateTimeReached), sender, e);
-                return;
-            }
-
-            MainForm.CurrentForm.NotesManager.ShowNote(this.NoteName);
-            MainForm.CurrentForm.TrayIcon.ShowBalloonTip(10000, Application.ProductName, "Reminder: " + this.NoteName, ToolTipIcon.Info);
+                MainForm.CurrentForm.NotesManager.ShowNote(this.NoteName);
+                MainForm.CurrentForm.TrayIcon.ShowBalloonTip(10000, Application.ProductName, "Reminder: " + this.NoteName, ToolTipIcon.Info);
+            }, null);
         }
 
         /// <summary>
-        /// Comes on the Schedular's thread when a reminder has fired, and on this one when it is
-        /// cleared from the menu or set to a past time.
+        /// Comes on the Schedular's thread once a reminder has fired, and on the UI thread when it
+        /// is cleared or set to a past time; either way it is stored on the UI thread.
         /// </summary>
         private void schedular_RemindDateTimeCleared(object sender, EventArgs e)
         {
-            if (this.InvokeRequired)
+            uiContext.Post(delegate
             {
-                this.BeginInvoke(new EventHandler(schedular_RemindDateTimeCleared), sender, e);
-                return;
-            }
-
-            NoteSettings settings = new NoteSettings(this.NoteName);
-            settings.SetReminder(null);
-            settings.Close();
+                NoteSettings settings = new NoteSettings(this.NoteName);
+                settings.SetReminder(null);
+                settings.Close();
+            }, null);
         }
 
         #endregion
