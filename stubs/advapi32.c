@@ -1,7 +1,8 @@
 /*
  * Stand-in for Windows' logon functions, so that Solterix.Shared.Security runs off Windows.
  * Mono loads it for the DllImports of advapi32.dll (LogonUser, DuplicateToken) and kernel32.dll
- * (CloseHandle); the build ships it as libadvapi32.so and libkernel32.so beside the assemblies.
+ * (CloseHandle); the build ships it as libadvapi32.so beside the assemblies, and the assembly's
+ * config (Solterix.Shared.Security.dll.config) sends kernel32.dll to it as well.
  * LogonUser checks the user name and password against this machine's local accounts (passwd and
  * shadow entries, with crypt) and hands out the account's uid as the token, which is what Mono's
  * WindowsIdentity(IntPtr) takes on Unix. It is no Windows logon: domain, logon type and provider
