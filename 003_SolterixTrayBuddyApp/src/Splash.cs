@@ -11,5 +11,15 @@ namespace Solterix.TrayBuddy.App
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// MainForm shows the splash from a thread with no message loop; what is waiting for it is
+        /// handled here, so that it gets painted.
+        /// </summary>
+        public override void Refresh()
+        {
+            Application.DoEvents();
+            base.Refresh();
+        }
     }
 }
