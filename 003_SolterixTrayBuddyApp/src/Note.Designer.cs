@@ -127,6 +127,8 @@ namespace Solterix.TrayBuddy.App
             // 
             // opacity100ToolStripMenuItem
             // 
+            this.opacity100ToolStripMenuItem.Checked = true;
+            this.opacity100ToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
             this.opacity100ToolStripMenuItem.Name = "opacity100ToolStripMenuItem";
             this.opacity100ToolStripMenuItem.Text = "100%";
             this.opacity100ToolStripMenuItem.Click += new System.EventHandler(this.opacityPercentToolStripMenuItem_Click);
