@@ -8,7 +8,8 @@ namespace Solterix.TrayBuddy.App
 {
     /// <summary>
     /// A sticky note: a small window with one text box. The text lives in the note's file, the
-    /// window's state in NoteSettings under the note's name.
+    /// window's state in NoteSettings under the note's name. The note's menu opens on the text box
+    /// and on the margin around it (Mono's text box keeps a menu of its own).
     /// </summary>
     partial class Note : Form
     {
