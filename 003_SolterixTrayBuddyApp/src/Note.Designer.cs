@@ -176,8 +176,8 @@ namespace Solterix.TrayBuddy.App
             this.Padding = new System.Windows.Forms.Padding(6);
             this.ShowInTaskbar = false;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Note_FormClosing);
-            this.LocationChanged += new System.EventHandler(this.Note_LocationChanged);
-            this.SizeChanged += new System.EventHandler(this.Note_LocationChanged);
+            this.LocationChanged += new System.EventHandler(this.Note_BoundsChanged);
+            this.SizeChanged += new System.EventHandler(this.Note_BoundsChanged);
             this.cmsNoteMenu.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -260,7 +260,7 @@ namespace Solterix.TrayBuddy.App
         /// Moves and sizes made while the note is hidden or loading are not the user's and are not
         /// stored.
         /// </summary>
-        private void Note_LocationChanged(object sender, EventArgs e)
+        private void Note_BoundsChanged(object sender, EventArgs e)
         {
             if (this.Visible)
                 this.SaveLocation();
