@@ -163,7 +163,7 @@ namespace Solterix.TrayBuddy.App
             this.autostartToolStripMenuItem.Name = "autostartToolStripMenuItem";
             this.autostartToolStripMenuItem.Size = new System.Drawing.Size(123, 22);
             this.autostartToolStripMenuItem.Text = "Autostart";
-            this.autostartToolStripMenuItem.CheckedChanged += new System.EventHandler(this.autostartToolStripMenuItem_CheckedChanged);
+            this.autostartToolStripMenuItem.Click += new System.EventHandler(this.autostartToolStripMenuItem_CheckedChanged);
             // 
             // aboutToolStripMenuItem
             // 

@@ -186,9 +186,9 @@ namespace Solterix.TrayBuddy.App
 
         private void SetWindowsAutorunStatus()
         {
+            Impersonator imp = new Impersonator();
             try
             {
-                Impersonator imp = new Impersonator();
                 Impersonator.ImpersonationResults retcode = imp.Impersonate();
 
                 // When the result is NotLocal nothing is changed and no message is shown.
@@ -213,6 +213,8 @@ namespace Solterix.TrayBuddy.App
             }
             catch (Exception ex)
             {
+                // A failed change must not leave this thread running as the impersonated user.
+                imp.UndoImpersonation();
                 MessageBox.Show("Failed to set Windows autorun status due to exception:\n" + ex.Message, Application.ProductName);
             }
         }
@@ -376,7 +378,8 @@ namespace Solterix.TrayBuddy.App
         }
 
         /// <summary>
-        /// This also fires when SetAutostartStatus or GetAutostartStatus set Checked in code.
+        /// This is wired to Click, so Checked set in code by SetAutostartStatus or GetAutostartStatus
+        /// does not run it. Because CheckOnClick is set, Checked has already toggled when it runs.
         /// </summary>
         private void autostartToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
         {
