@@ -140,6 +140,9 @@ namespace Solterix.TrayBuddy.App
                 }
             }
             while(showDialog);
+
+            // A dialog shown with ShowDialog is not disposed when it closes.
+            nnf.Dispose();
         }
 
         internal void ActivateAll()

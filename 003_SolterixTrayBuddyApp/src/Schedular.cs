@@ -17,6 +17,9 @@ namespace Solterix.TrayBuddy.App
 
         bool stop;
 
+        // Taken by every polling thread around its check, so one reminder is reached only once.
+        readonly object checkLock = new object();
+
         internal Schedular() { }
 
         internal DateTime? ReminderDateTime
@@ -90,11 +93,14 @@ namespace Solterix.TrayBuddy.App
 
                     // Nothing fires while no handler is attached to RemindDateTimeReached; the
                     // loop keeps polling each second.
-                    if (curTime >= reminderDateTime)
+                    lock (checkLock)
                     {
-                        if (RemindDateTimeReached != null)
+                        if (curTime >= reminderDateTime)
                         {
-                            OnRemindDateTimeReached();
+                            if (RemindDateTimeReached != null)
+                            {
+                                OnRemindDateTimeReached();
+                            }
                         }
                     }
                 }

@@ -104,6 +104,22 @@ namespace Solterix.TrayBuddy.Tests
         }
 
         [Fact]
+        public void TimeSetTwiceIsReachedOnce()
+        {
+            Schedular schedular = new Schedular();
+            int reached = 0;
+            // A handler that takes a moment, as one that shows the note does.
+            schedular.RemindDateTimeReached += delegate { Interlocked.Increment(ref reached); Thread.Sleep(300); };
+
+            schedular.ReminderDateTime = DateTime.Now.AddSeconds(1);
+            schedular.ReminderDateTime = DateTime.Now.AddSeconds(1);
+            Thread.Sleep(3000);
+            schedular.Stop();
+
+            Assert.Equal(1, reached);
+        }
+
+        [Fact]
         public void PastTimeIsOnlyCleared()
         {
             Schedular schedular = new Schedular();
