@@ -6,20 +6,27 @@
  * LogonUser checks the user name and password against this machine's local accounts (passwd and
  * shadow entries, with crypt) and hands out the account's uid as the token, which is what Mono's
  * WindowsIdentity(IntPtr) takes on Unix. It is no Windows logon: domain, logon type and provider
- * are not looked at.
+ * are not looked at. A refused logon leaves Windows' ERROR_LOGON_FAILURE in errno, which Mono reads
+ * as the last error.
  */
 #include <crypt.h>
+#include <errno.h>
 #include <pwd.h>
 #include <shadow.h>
 #include <stdint.h>
 #include <string.h>
+
+#define ERROR_LOGON_FAILURE 1326
 
 int LogonUser(const char *userName, const char *domain, const char *password,
               int logonType, int logonProvider, intptr_t *token)
 {
     struct passwd *pw = getpwnam(userName);
     if (pw == NULL || password == NULL)
+    {
+        errno = ERROR_LOGON_FAILURE;
         return 0;
+    }
 
     /* The hash is in the shadow entry when passwd only holds "x". */
     const char *hash = pw->pw_passwd;
@@ -27,11 +34,17 @@ int LogonUser(const char *userName, const char *domain, const char *password,
     if (sp != NULL)
         hash = sp->sp_pwdp;
     if (hash == NULL || hash[0] == '\0' || hash[0] == '!' || hash[0] == '*')
+    {
+        errno = ERROR_LOGON_FAILURE;
         return 0;
+    }
 
     const char *tried = crypt(password, hash);
     if (tried == NULL || strcmp(tried, hash) != 0)
+    {
+        errno = ERROR_LOGON_FAILURE;
         return 0;
+    }
 
     *token = (intptr_t)pw->pw_uid;
     return 1;

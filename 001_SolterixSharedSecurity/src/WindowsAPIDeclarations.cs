@@ -22,10 +22,9 @@ namespace Solterix.Shared.Security
         internal static int TOKEN_IMPERSONATION_LEVEL_IMPERSONATION = 2;
 
         /// <summary>
-        /// Declared without SetLastError, so the error read after a failed logon may not come from
-        /// this call.
+        /// Declared with SetLastError, so the error read after a failed logon comes from this call.
         /// </summary>
-        [DllImport("advapi32.dll", EntryPoint = "LogonUser")]
+        [DllImport("advapi32.dll", EntryPoint = "LogonUser", SetLastError = true)]
         internal extern static bool LogonUser(
             string lpszUsername,
             string lpszDomain,

@@ -37,9 +37,7 @@ namespace Solterix.Shared.Security
             try
             {
                 WindowsUser authedUser = LogonUser(domainName, userName, password);
-                // Closes the logon token once the credentials have been proven, leaving the
-                // returned user's identity with a closed token handle.
-                WindowsAPIDeclarations.CloseHandle(authedUser.Identity.Token);
+                // LogonUser has already closed the logon token; the identity keeps its own copy.
                 return new AuthenticationResult(null, authedUser);
             }
             catch (Exception e)
@@ -71,20 +69,18 @@ namespace Solterix.Shared.Security
                 }
                 WindowsIdentity newIdentity = new WindowsIdentity(token);
                 WindowsImpersonationContext wic = newIdentity.Impersonate();
-                // Both raw handles are closed right after the context exists, so the caller only
-                // has to call UndoImpersonation.
-                WindowsAPIDeclarations.CloseHandle(authenticatedUser.Identity.Token);
+                // The duplicated handle is closed right after the context exists, so the caller
+                // only has to call UndoImpersonation. The logon token was closed by LogonUser; the
+                // user's identity keeps its own copy.
                 WindowsAPIDeclarations.CloseHandle(token);
                 return new ImpersonationResult(wic, null, authenticatedUser);
             }
             catch (Exception e)
             {
-                // Cleans up only if logon returned a user; a failure inside LogonUser closes its
-                // own token before rethrowing.
+                // Cleans up only if logon returned a user; LogonUser closes its own token, and
+                // the user's identity keeps its copy.
                 if (authenticatedUser != null)
                 {
-                    if (authenticatedUser.Identity.Token != IntPtr.Zero)
-                        WindowsAPIDeclarations.CloseHandle(authenticatedUser.Identity.Token);
                     if (token != IntPtr.Zero)
                         WindowsAPIDeclarations.CloseHandle(token);
                 }
@@ -108,7 +104,10 @@ namespace Solterix.Shared.Security
                 {
                     throw new Win32Exception(Marshal.GetLastWin32Error());
                 }
-                return new WindowsUser(new WindowsIdentity(loginToken));
+                // The identity takes its own copy of the token, so the logon token is closed here.
+                WindowsUser user = new WindowsUser(new WindowsIdentity(loginToken));
+                WindowsAPIDeclarations.CloseHandle(loginToken);
+                return user;
             }
             catch (Exception e)
             {
