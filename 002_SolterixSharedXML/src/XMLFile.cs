@@ -45,7 +45,16 @@ namespace Solterix.Shared.XML
             //load the Configuration file
             stream = new FileStream(file, FileMode.Open, accessMode, shareMode);
             doc = new XmlDocument();            
-            doc.Load(stream);
+            try
+            {
+                doc.Load(stream);
+            }
+            catch (System.Exception)
+            {
+                // A file that cannot be parsed is not kept open.
+                stream.Close();
+                throw;
+            }
             this.root = new XMLFileSection(doc.DocumentElement);
             path = file; 
         }
@@ -83,7 +92,7 @@ namespace Solterix.Shared.XML
 
         /// <summary>
         /// Builds the text by hand rather than from doc, so comments and the document's real
-        /// declaration are not reproduced, and values are not escaped.
+        /// declaration are not reproduced.
         /// </summary>
         public override string ToString()
         {

@@ -433,13 +433,13 @@ namespace Solterix.Shared.XML
                         for (int i = 0; i < s1.PropertyCount; i++)
                         {
                             XMLFileProperty p = s1.GetProperty(i);
-                            superStr += " " + p.Name + "=\"" + p.Value + "\"";
+                            superStr += " " + p.Name + "=\"" + System.Security.SecurityElement.Escape(p.Value) + "\"";
                         }
                     }
                     bool hasValue = s1.HasValue();
                     if (hasValue)
                     {
-                        superStr += ">" + s1.Value;
+                        superStr += ">" + System.Security.SecurityElement.Escape(s1.Value);
                     }
                     else
                     {
@@ -524,9 +524,10 @@ namespace Solterix.Shared.XML
                         this.rowSec = rowsSec.CreateSubSection("Row", "");
                         foreach (DataColumn col in dt.Columns)
                         {
-                            // Column names become element names, so a name that is not a valid XML
-                            // name throws here. A DBNull value converts to an empty string.
-                            this.rowSec.CreateSubSection(col.ColumnName, Convert.ToString(row[col]));
+                            // Column names become element names, encoded so that any name is a valid
+                            // XML name; GetTable decodes them. A DBNull value converts to an empty
+                            // string, and a date keeps its fractional seconds.
+                            this.rowSec.CreateSubSection(XmlConvert.EncodeLocalName(col.ColumnName), row[col] is DateTime ? XmlConvert.ToString((DateTime)row[col], XmlDateTimeSerializationMode.Unspecified) : Convert.ToString(row[col]));
                         }
                     }
                 }
@@ -603,13 +604,13 @@ namespace Solterix.Shared.XML
                                 // string column reads back as null.
                                 if (colValSec.Value.Equals(""))
                                 {
-                                    row[colValSec.Name] = DBNull.Value;
+                                    row[XmlConvert.DecodeName(colValSec.Name)] = DBNull.Value;
                                 }
                                 else
                                 {
                                     // Converts with the current culture, which also applied when
                                     // writing, so values round-trip only under the same culture.
-                                    row[colValSec.Name] = Convert.ChangeType(colValSec.Value, dt.Columns[colValSec.Name].DataType);
+                                    row[XmlConvert.DecodeName(colValSec.Name)] = Convert.ChangeType(colValSec.Value, dt.Columns[XmlConvert.DecodeName(colValSec.Name)].DataType);
                                 }
                                 colValSec = colValSec.GetNextSection();
                             }

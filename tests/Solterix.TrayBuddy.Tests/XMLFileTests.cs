@@ -41,7 +41,8 @@ namespace Solterix.TrayBuddy.Tests
         {
             DataTable dt = new DataTable("People");
             dt.Columns.Add("Id", typeof(int));
-            dt.Columns.Add("Name", typeof(string));
+            // A column name with a space is no valid element name as it stands.
+            dt.Columns.Add("Full name", typeof(string));
             dt.PrimaryKey = new[] { dt.Columns["Id"] };
             dt.Rows.Add(1, "Ann");
             dt.Rows.Add(2, "");
@@ -54,8 +55,8 @@ namespace Solterix.TrayBuddy.Tests
             Assert.Equal("People", read.TableName);
             Assert.Equal(typeof(int), read.Columns["Id"].DataType);
             Assert.Equal("Id", read.PrimaryKey[0].ColumnName);
-            Assert.Equal("Ann", read.Rows.Find(1)["Name"]);
-            Assert.Equal(DBNull.Value, read.Rows.Find(2)["Name"]);
+            Assert.Equal("Ann", read.Rows.Find(1)["Full name"]);
+            Assert.Equal(DBNull.Value, read.Rows.Find(2)["Full name"]);
         }
 
         [Fact]
