@@ -123,7 +123,7 @@ namespace Solterix.TrayBuddy.App
             this.autoScanToolStripMenuItem.Name = "autoScanToolStripMenuItem";
             this.autoScanToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
             this.autoScanToolStripMenuItem.Text = "Auto Scan";
-            this.autoScanToolStripMenuItem.Click += new System.EventHandler(this.autoScanToolStripMenuItem_CheckedChanged);
+            this.autoScanToolStripMenuItem.Click += new System.EventHandler(this.autoScanToolStripMenuItem_Click);
             // 
             // scanAllDrivesToolStripMenuItem
             // 
@@ -139,7 +139,7 @@ namespace Solterix.TrayBuddy.App
             this.windowsAutorunOptionToolStripMenuItem.Name = "windowsAutorunOptionToolStripMenuItem";
             this.windowsAutorunOptionToolStripMenuItem.Size = new System.Drawing.Size(210, 22);
             this.windowsAutorunOptionToolStripMenuItem.Text = "Windows Autorun Option";
-            this.windowsAutorunOptionToolStripMenuItem.DropDownOpening += new System.EventHandler(this.toolStripMenuItem1_DropDownOpening);
+            this.windowsAutorunOptionToolStripMenuItem.DropDownOpening += new System.EventHandler(this.windowsAutorunOptionToolStripMenuItem_DropDownOpening);
             // 
             // windowsAutorunOptionEnabledDisabledToolStripMenuItem
             // 
@@ -163,7 +163,7 @@ namespace Solterix.TrayBuddy.App
             this.autostartToolStripMenuItem.Name = "autostartToolStripMenuItem";
             this.autostartToolStripMenuItem.Size = new System.Drawing.Size(123, 22);
             this.autostartToolStripMenuItem.Text = "Autostart";
-            this.autostartToolStripMenuItem.Click += new System.EventHandler(this.autostartToolStripMenuItem_CheckedChanged);
+            this.autostartToolStripMenuItem.Click += new System.EventHandler(this.autostartToolStripMenuItem_Click);
             // 
             // aboutToolStripMenuItem
             // 

@@ -350,10 +350,9 @@ namespace Solterix.TrayBuddy.App
         }
 
         /// <summary>
-        /// This is wired to Click. Because CheckOnClick is set, Checked has already toggled when it
-        /// runs.
+        /// Because CheckOnClick is set, Checked has already toggled when this runs.
         /// </summary>
-        private void autoScanToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+        private void autoScanToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.SetAutoScan(autoScanToolStripMenuItem.Checked);
         }
@@ -366,7 +365,7 @@ namespace Solterix.TrayBuddy.App
             this.ascanner.BeginScanDrivesVerbose();
         }
 
-        private void toolStripMenuItem1_DropDownOpening(object sender, EventArgs e)
+        private void windowsAutorunOptionToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
             // The status is read again each time the submenu opens.
             this.CheckWindowsAutorunStatus();
@@ -378,10 +377,10 @@ namespace Solterix.TrayBuddy.App
         }
 
         /// <summary>
-        /// This is wired to Click, so Checked set in code by SetAutostartStatus or GetAutostartStatus
-        /// does not run it. Because CheckOnClick is set, Checked has already toggled when it runs.
+        /// Checked set in code by SetAutostartStatus or GetAutostartStatus does not run this. Because
+        /// CheckOnClick is set, Checked has already toggled when it runs.
         /// </summary>
-        private void autostartToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+        private void autostartToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SetAutostartStatus(autostartToolStripMenuItem.Checked);
         }
