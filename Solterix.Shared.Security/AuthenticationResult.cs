@@ -20,7 +20,7 @@ namespace Solterix.Shared.Security
         }
 
         /// <summary>
-        /// Null when authentication failed; on success its identity token has already been closed.
+        /// Null when authentication failed; on success its identity holds its own open token.
         /// </summary>
         public WindowsUser User
         {

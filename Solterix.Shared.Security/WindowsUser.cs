@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace Solterix.Shared.Security
 {
-    #region WindowsIdentityType
+    #region WindowsUser
     public class WindowsUser
     {
         private WindowsPrincipal principal;
