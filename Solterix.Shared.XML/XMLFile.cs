@@ -97,7 +97,7 @@ namespace Solterix.Shared.XML
         public override string ToString()
         {
             string str = "<?xml version=\"1.0\"?>\n";
-            str += "<!--WARNING!: This is an automatically generated Configuration File. Do not modify manually!-->\n";
+            str += "<!--" + WARNING + "-->\n";
             str += root.ToString(true);
             return str;
         }

@@ -176,10 +176,8 @@ namespace Solterix.Shared.XML
         {
             if (s.parent != null)
             {
+                // The caller's wrapper still refers to the detached element.
                 s.parent.RemoveChild(s.section);
-                // This only clears the local copy. The caller's wrapper still refers to the
-                // detached element.
-                s = null;
             }
             else
             {
@@ -297,7 +295,7 @@ namespace Solterix.Shared.XML
                 {
                     if (secName.NodeType == XmlNodeType.Element)
                     {
-                        XmlAttribute a = (XmlAttribute) secName.Attributes.GetNamedItem(propertyName);
+                        XmlNode a = secName.Attributes.GetNamedItem(propertyName);
                         if (a !=null && a.Value.Equals(propertyValue))
                         {
                             Array.Resize(ref x, x.Length + 1);
@@ -321,7 +319,6 @@ namespace Solterix.Shared.XML
             }
             else
             {
-                doc.CreateAttribute(name);
                 this.section.SetAttribute(name, value);
             }
         }
